@@ -1,5 +1,4 @@
 using System;
-using TELREVO.Pages;
 using Framework.Extensions;
 using TELREVO.Enum;
 using System.Collections.Generic;
@@ -107,7 +106,7 @@ namespace TELREVO
         private async void CheckIsNeedUpdataAsync(Page page) {
             try {
                 isExcute = true;
-                var request = new HttpHelper();
+                var request = new HttpRequest();
                 var param = new Dictionary<string, string>();
                 if (Device.RuntimePlatform == "iOS")
                 {

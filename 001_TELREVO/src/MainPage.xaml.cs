@@ -390,7 +390,7 @@ namespace TELREVO
             {
                 DependencyService.Get<IProgressHUD>().show("");
 
-                Framework.Extensions.HttpHelper WX_Http = new Framework.Extensions.HttpHelper();
+                HttpRequest WX_Http = new HttpRequest();
                 //openid和token
                 Dictionary<string, string> info = WX_Http.Get<Dictionary<string, string>>(WX_OpenURL);
 
@@ -431,7 +431,7 @@ namespace TELREVO
             //获取用户信息URL
             string WX_OpenURL = "https://api.weixin.qq.com/sns/userinfo?access_token=" + Token + "&openid=" + OpenID;
 
-            Framework.Extensions.HttpHelper WX_Http = new Framework.Extensions.HttpHelper();
+            HttpRequest WX_Http = new HttpRequest();
             try
             {
                 //获取用户信息
@@ -516,7 +516,7 @@ namespace TELREVO
                 }
                 APIResultImage result = await Task.Run(() => 
                 {
-                    return new Framework.Extensions.HttpHelper().Post<List<b<string>>, APIResultImage>(url, images);
+                    return new HttpRequest().Post<List<b<string>>, APIResultImage>(url, images);
                 });
                 if (result.IsSuccess)
                 {
@@ -620,7 +620,7 @@ namespace TELREVO
                              {
                                  Xamarin.Forms.DependencyService.Get<IProgressHUD>().showToast("录音时间超过180秒", true);
                                  Model.Record model = new Model.Record();
-                                 model.Type = Model.RecordType.Stop;
+                                 model.Type = RecordType.Stop;
                              });
                          }
                      }));

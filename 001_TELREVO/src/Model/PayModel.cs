@@ -27,7 +27,7 @@ namespace TELREVO.Model
             order.outTradeNO = outTradeNO;
             order.subject = subject;
             order.body = body;
-            order.totalFee = (totalFee.ToInt() * 0.01).ToString();
+            order.totalFee = (totalFee.ToInt() * 0.01).ToString("0.##");
             order.notifyURL = AlipayConfig.NotifyURL;
             order.service = AlipayConfig.Service;
             order.inputCharset = "utf-8";
@@ -51,8 +51,8 @@ namespace TELREVO.Model
             weChatPayModel.trade_type = "APP";
             weChatPayModel.total_fee = totalFee;
             weChatPayModel.out_trade_no = GuidTool.GuidTo16String();
-            weChatPayModel.sign = SignTool.Sign(weChatPayModel.ToDictionary(), "YOUR_WECHAT_PAY_KEY");
             weChatPayModel.attach = attach;
+            weChatPayModel.sign = SignTool.Sign(weChatPayModel.ToDictionary(), "YOUR_WECHAT_PAY_KEY");
             return weChatPayModel;
         }
     }

@@ -1,0 +1,8 @@
+namespace TELREVO.Enum
+{
+    public enum PayEnum
+    {
+        WeChatPay = 1,
+        AliPay = 2
+    }
+}
