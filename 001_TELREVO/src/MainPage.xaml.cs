@@ -621,6 +621,7 @@ namespace TELREVO
                                  Xamarin.Forms.DependencyService.Get<IProgressHUD>().showToast("录音时间超过180秒", true);
                                  Model.Record model = new Model.Record();
                                  model.Type = RecordType.Stop;
+                                 RecordDeal(new JSRecord { Data = model });
                              });
                          }
                      }));

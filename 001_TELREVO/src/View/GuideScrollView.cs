@@ -38,6 +38,7 @@ namespace TELREVO.View
 			}
 
 			this.Orientation = ScrollOrientation.Horizontal;
+			this.Scrolled += (sender, e) => CurrentPage((int)Math.Round(e.ScrollX / this.WidthRequest));
 
 			this.Content = relative;
 
@@ -98,7 +99,7 @@ namespace TELREVO.View
 		}
 
 		/// <summary>
-		/// The only path that raises pageAction; the dots change only when this is called.
+		/// Called from Scrolled with the page the scroll rests on; the only path that raises pageAction.
 		/// </summary>
 		public void CurrentPage(int page) {
 			if (pageAction != null) pageAction(page);
