@@ -54,6 +54,7 @@ namespace TELREVO
 		protected override void OnStart()
 		{
 			// Handle when your app starts
+			if (!isExcute) CheckIsNeedUpdataAsync(MainPage);
 		}
 
 		protected override void OnSleep()
@@ -64,6 +65,7 @@ namespace TELREVO
 		protected override void OnResume()
 		{
 			// Handle when your app resumes
+			if (!isExcute) CheckIsNeedUpdataAsync(MainPage);
 		}
 
         /// <summary>

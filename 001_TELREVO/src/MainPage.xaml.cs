@@ -385,7 +385,7 @@ namespace TELREVO
             JSWeChatLoginCallBackModel back = new JSWeChatLoginCallBackModel();
             back.JSCallType = JSAPPCallType.WeChatLogin;
             //微信登录返回的Code
-            string WX_OpenURL = "https://api.weixin.qq.com/sns/oauth2/access_token?appid=YOUR_WECHAT_APP_ID&secret=YOUR_WECHAT_APP_SECRET&code=" + obj + "&grant_type=authorization_code";
+            string WX_OpenURL = DefaultConfig.WeChatAPIURL + "sns/oauth2/access_token?appid=YOUR_WECHAT_APP_ID&secret=YOUR_WECHAT_APP_SECRET&code=" + obj + "&grant_type=authorization_code";
             try
             {
                 DependencyService.Get<IProgressHUD>().show("");
@@ -429,7 +429,7 @@ namespace TELREVO
             string OpenID = dic["openid"];
 
             //获取用户信息URL
-            string WX_OpenURL = "https://api.weixin.qq.com/sns/userinfo?access_token=" + Token + "&openid=" + OpenID;
+            string WX_OpenURL = DefaultConfig.WeChatAPIURL + "sns/userinfo?access_token=" + Token + "&openid=" + OpenID;
 
             HttpRequest WX_Http = new HttpRequest();
             try

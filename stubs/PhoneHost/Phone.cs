@@ -26,6 +26,14 @@ namespace PhoneHost
         public string DataFolder = "phone-data";
         public string PhotosFolder;
 
+        /// <summary>Where the app's back end and the WeChat APIs are; null keeps the app's own addresses.</summary>
+        public string ServerURL, WeChatAPIURL, WeChatPayURL;
+
+        /// <summary>Start options of the stand-in servers.</summary>
+        public string LatestVersion;
+        public bool ForceUpdate;
+        public int Port;
+
         public static PhoneOptions Parse(string[] args)
         {
             var options = new PhoneOptions();
@@ -47,6 +55,9 @@ namespace PhoneHost
                     case "--version": options.Version = value; break;
                     case "--data": options.DataFolder = value; break;
                     case "--photos": options.PhotosFolder = value; break;
+                    case "--latest": options.LatestVersion = value; break;
+                    case "--force-update": options.ForceUpdate = bool.Parse(value); break;
+                    case "--port": options.Port = int.Parse(value); break;
                     default: throw new ArgumentException("unknown option " + args[i]);
                 }
             }
@@ -56,7 +67,7 @@ namespace PhoneHost
 
     public class Phone : IDisposable
     {
-        public const string Help = "commands: js [callback] {json} | link <url> | back | screen | tap <name> | swipe <page> | alert accept|cancel | open MyPage <url> | open TestPage | wait <seconds> | quit";
+        public const string Help = "commands: js [callback] {json} | link <url> | back | screen | tap <name> | swipe <page> | alert accept|cancel | open MyPage <url> | open TestPage | sleep | resume | wait <seconds> | quit";
 
         public readonly MainLoop Loop = new MainLoop();
         readonly PhoneOptions options;
@@ -102,6 +113,9 @@ namespace PhoneHost
             DefaultConfig.ScreenWidth = screen.Width;
             DefaultConfig.ScreenHeight = screen.Height;
             DownLoadFileManager.FilesFolder = options.DataFolder;
+            DefaultConfig.ServerURL = options.ServerURL ?? DefaultConfig.ServerURL;
+            DefaultConfig.WeChatAPIURL = options.WeChatAPIURL ?? DefaultConfig.WeChatAPIURL;
+            DefaultConfig.WeChatPayURL = options.WeChatPayURL ?? DefaultConfig.WeChatPayURL;
 
             DependencyService.RegisterSingleton<ISystemResourcesProvider>(new SystemResources());
             DependencyService.RegisterSingleton<IStorageService>(new StorageService(options.DataFolder));
@@ -116,7 +130,7 @@ namespace PhoneHost
             DependencyService.RegisterSingleton<IRecordServices>(new Recorder(options.DataFolder, Print));
             DependencyService.RegisterSingleton<IAliPayServices>(new AliPay(Print));
             DependencyService.RegisterSingleton<IApplePurchase>(new ApplePurchase(Print));
-            DependencyService.RegisterSingleton<IWeChatServices>(new WeChat(Print));
+            DependencyService.RegisterSingleton<IWeChatServices>(new WeChat(DefaultConfig.WeChatAPIURL, Print));
 
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, args) =>
             {
@@ -153,6 +167,8 @@ namespace PhoneHost
                     case "swipe": Swipe(int.Parse(rest)); break;
                     case "alert": AnswerAlert(rest == "accept"); break;
                     case "open": Open(rest); break;
+                    case "sleep": App.SendSleep(); break;
+                    case "resume": App.SendResume(); break;
                     case "wait": Loop.RunFor(TimeSpan.FromSeconds(double.Parse(rest, CultureInfo.InvariantCulture))); break;
                     case "quit": Quit = true; break;
                     default: Print(Help); break;

@@ -1,12 +1,18 @@
-// Stand-in phone (not the app): the start. Boots the phone, then reads one command a line from the
-// keyboard or a pipe; like a user, a command is taken only when the main thread is idle. End of input
-// lets the app finish for a second, then quits.
+// Stand-in phone (not the app): the start. Starts the stand-in servers on 127.0.0.1 and points the app at
+// them, boots the phone, then reads one command a line from the keyboard or a pipe; like a user, a
+// command is taken only when the main thread is idle. End of input lets the app finish for a second.
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
 using PhoneHost;
+using Servers;
 
-var phone = new Phone(PhoneOptions.Parse(args), Console.Out);
+PhoneOptions options = PhoneOptions.Parse(args);
+var phone = new Phone(options, Console.Out);
+var serverOptions = new ServerOptions { LatestVersion = options.LatestVersion ?? options.Version, ForceUpdate = options.ForceUpdate };
+StandInServers servers = StandInServers.StartAsync(serverOptions, options.Port, phone.Print).GetAwaiter().GetResult();
+(options.ServerURL, options.WeChatAPIURL, options.WeChatPayURL) = (servers.ServerURL, servers.WeChatAPIURL, servers.WeChatPayURL);
+phone.Print($"[servers] app back end {servers.ServerURL}, WeChat API {servers.WeChatAPIURL}, WeChat pay {servers.WeChatPayURL}");
 phone.Start();
 phone.Print(Phone.Help);
 var typed = new BlockingCollection<string>();
@@ -24,3 +30,4 @@ while (!phone.Quit)
         phone.Execute(command);
 }
 phone.Dispose();
+servers.DisposeAsync().AsTask().GetAwaiter().GetResult();

@@ -1,13 +1,15 @@
 // Stand-in phone (not the app): the payment, sign-in and share SDKs. Billing stand-ins (Alipay, StoreKit,
 // WeChat pay) answer unpaid; only a test's own call may set Paid. WeChat login is a sign-in stand-in that
-// hands out a fresh auth code; WeChat share prints what would be shared.
+// gets a fresh one-time auth code from the WeChat stand-in server, as the WeChat app would from WeChat;
+// WeChat share prints what would be shared.
 using System;
+using System.Net.Http;
 using TELREVO.Model;
 using TELREVO.Services;
 
 namespace PhoneHost
 {
-    class AliPay : IAliPayServices
+    public class AliPay : IAliPayServices
     {
         readonly Action<string> print;
         public AliPay(Action<string> print) => this.print = print;
@@ -23,7 +25,7 @@ namespace PhoneHost
         }
     }
 
-    class ApplePurchase : IApplePurchase
+    public class ApplePurchase : IApplePurchase
     {
         readonly Action<string> print;
         public ApplePurchase(Action<string> print) => this.print = print;
@@ -42,10 +44,16 @@ namespace PhoneHost
         }
     }
 
-    class WeChat : IWeChatServices
+    public class WeChat : IWeChatServices
     {
+        readonly string weChatServer;
         readonly Action<string> print;
-        public WeChat(Action<string> print) => this.print = print;
+
+        public WeChat(string weChatServer, Action<string> print)
+        {
+            this.weChatServer = weChatServer;
+            this.print = print;
+        }
 
         public bool Paid { get; set; }
 
@@ -59,7 +67,18 @@ namespace PhoneHost
 
         public void Login(Action<BaseResultModel> callback)
         {
-            string code = Guid.NewGuid().ToString("N");
+            string code;
+            try
+            {
+                using (var client = new HttpClient())
+                    code = client.GetStringAsync(weChatServer + "stand-in/authorize").Result;
+            }
+            catch (Exception ex)
+            {
+                print("[wechat] login failed: " + ex.GetBaseException().Message);
+                callback(BaseResultModel.Failed("微信授权失败"));
+                return;
+            }
             print("[wechat] login authorized, code " + code);
             callback(BaseResultModel.Success("授权成功", code));
         }

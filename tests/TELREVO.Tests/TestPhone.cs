@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using PhoneHost;
+using Servers;
 using Xunit;
 
 // Xamarin.Forms keeps the platform, the services and the app in statics: one phone at a time.
@@ -13,23 +14,33 @@ namespace TELREVO.Tests
     /// <summary>Boots the stand-in phone with the app and drives it with typed commands.</summary>
     static class TestPhone
     {
+        static Phone current;
+        static readonly Lazy<StandInServers> servers = new Lazy<StandInServers>(() =>
+            StandInServers.StartAsync(new ServerOptions(), 0, line => current?.Print(line)).GetAwaiter().GetResult());
+
+        /// <summary>One set of stand-in servers for the whole run; each boot gives it fresh options.</summary>
+        public static StandInServers Servers => servers.Value;
+
         public static string NewFolder() => Path.Combine(Path.GetTempPath(), "telrevo-tests", Guid.NewGuid().ToString("N"));
 
-        public static Phone Boot(string platform = "Android", string version = "1.0.0", string data = null, string photos = null, string screen = "375x667")
+        public static Phone Boot(string platform = "Android", string version = "1.0.0", string data = null, string photos = null, string screen = "375x667", ServerOptions server = null)
         {
+            Servers.Options = server ?? new ServerOptions();
             var args = new[] { "--platform", platform, "--version", version, "--data", data ?? NewFolder(), "--screen", screen };
             if (photos != null)
                 args = args.Concat(new[] { "--photos", photos }).ToArray();
-            var phone = new Phone(PhoneOptions.Parse(args), TextWriter.Null);
+            PhoneOptions options = PhoneOptions.Parse(args);
+            (options.ServerURL, options.WeChatAPIURL, options.WeChatPayURL) = (Servers.ServerURL, Servers.WeChatAPIURL, Servers.WeChatPayURL);
+            var phone = current = new Phone(options, TextWriter.Null);
             phone.Start();
             phone.Loop.RunFor(TimeSpan.FromMilliseconds(50));
             return phone;
         }
 
         /// <summary>Boots on a first run and passes the guide to MainPage.</summary>
-        public static Phone BootIntoMainPage(string platform = "Android", string screen = "375x667", string photos = null)
+        public static Phone BootIntoMainPage(string platform = "Android", string screen = "375x667", string photos = null, string data = null)
         {
-            Phone phone = Boot(platform, screen: screen, photos: photos);
+            Phone phone = Boot(platform, screen: screen, photos: photos, data: data);
             if (platform == "Android")
                 phone.Execute("swipe 3");
             phone.Run(platform == "Android" ? "tap icon_butn" : "tap guide_btn", "[screen] MainPage");

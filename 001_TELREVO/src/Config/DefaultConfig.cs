@@ -36,5 +36,12 @@ namespace TELREVO.Config
         /// 正在支付的订单号
         /// </summary>
         public static string TmpOrderId { get; set; }
+
+        /// <summary>
+        /// 后台、微信开放接口、微信支付接口的地址
+        /// </summary>
+        public static string ServerURL { get; set; } = "http://appserver.example/";
+        public static string WeChatAPIURL { get; set; } = "https://api.weixin.qq.com/";
+        public static string WeChatPayURL { get; set; } = "https://api.mch.weixin.qq.com/";
     }
 }

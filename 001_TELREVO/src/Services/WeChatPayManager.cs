@@ -36,7 +36,7 @@ namespace TELREVO.Services
             model.mch_id = "YOUR_WECHAT_MCH_ID";
             SortedDictionary<string, object> dic = model.ToDictionary();
             model.sign = SignTool.Sign(dic, "YOUR_TEST_PAY_KEY");
-            string xml = PostXml("https://api.mch.weixin.qq.com/pay/unifiedorder", XmlUtility.ToXml(model, true, true));
+            string xml = PostXml(Config.DefaultConfig.WeChatPayURL + "pay/unifiedorder", XmlUtility.ToXml(model, true, true));
             WeChatPayResultModel resultModel = XmlUtility.ToEntity<WeChatPayResultModel>(xml);
             Debug.WriteLine(XmlUtility.ToXml(model, true, true));
             Debug.WriteLine(xml);

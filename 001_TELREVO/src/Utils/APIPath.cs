@@ -7,7 +7,7 @@ namespace TELREVO.Utils
     {
         public static string ToServerPath(this string str)
         {
-            return $"http://appserver.example/{str}";
+            return $"{Config.DefaultConfig.ServerURL}{str}";
         }
         /// <summary>
         /// 版本检测
