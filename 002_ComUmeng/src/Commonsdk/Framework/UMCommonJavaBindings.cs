@@ -1,9 +1,5 @@
 using System;
 using Android.Runtime;
-using Android.Views;
-using Android.Widget;
-using Android.OS;
-using Java.Interop;
 using Java.Lang;
 
 namespace Com.Umeng.Commonsdk.Framework {
