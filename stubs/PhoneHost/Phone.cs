@@ -239,15 +239,18 @@ namespace PhoneHost
                 Enable(child);
         }
 
-        WebRenderer Renderer()
+        FormsWebView Web()
         {
             FormsWebView web = Current.Descendants().OfType<FormsWebView>().FirstOrDefault();
-            if (web == null || !renderers.TryGetValue(web, out WebRenderer renderer))
-            {
+            if (web == null)
                 Print("[phone] no web page on this screen");
-                return null;
-            }
-            return renderer;
+            return web;
+        }
+
+        WebRenderer Renderer()
+        {
+            FormsWebView web = Web();
+            return web == null ? null : renderers[web];
         }
 
         /// <summary>The page calls the app: "js {json}" calls APPCall, "js Name {json}" another callback.</summary>
@@ -260,10 +263,8 @@ namespace PhoneHost
                 name = space < 0 ? text : text.Substring(0, space);
                 text = space < 0 ? "" : text.Substring(space + 1);
             }
-            FormsWebView web = Current.Descendants().OfType<FormsWebView>().FirstOrDefault();
-            if (web == null)
-                Print("[phone] no web page on this screen");
-            else if (!web.HandleScriptCall(name, text))
+            FormsWebView web = Web();
+            if (web != null && !web.HandleScriptCall(name, text))
                 Print("[page] the app registered no callback " + name);
         }
 

@@ -110,6 +110,20 @@ namespace TELREVO.Tests
         }
 
         [Fact]
+        public void MyPageTopBarTurnsOrangeOnlyOnTheProfilePage()
+        {
+            using Phone phone = TestPhone.BootIntoMainPage("iOS");
+            phone.Run("open MyPage http://test12.example/My/Index", "[screen] MyPage");
+            phone.Settle();
+            TobBarView bar = phone.App.MainPage.Navigation.ModalStack.Last().Descendants().OfType<TobBarView>().Single();
+            Assert.Equal(Color.FromRgb(255, 133, 64), bar.BackgroundColor);
+
+            phone.Execute("link http://test12.example/Home");
+            phone.Settle();
+            Assert.Equal(Color.White, bar.BackgroundColor);
+        }
+
+        [Fact]
         public void IosGuideDotsFollowTheScroll()
         {
             using Phone phone = TestPhone.Boot("iOS");

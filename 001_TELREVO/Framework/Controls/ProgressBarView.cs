@@ -7,7 +7,7 @@ namespace Framework.Controls
     /// </summary>
     public class ProgressBarView : ContentView
     {
-        private readonly ProgressBar bar = new ProgressBar { ProgressColor = Color.FromRgb(251, 133, 53) };
+        private readonly ProgressBar bar = new ProgressBar();
 
         public ProgressBarView()
         {
