@@ -2,7 +2,6 @@
 // analytics binding calls, carried out over the in-process Java VM of Vm/JavaVM.cs.
 using System;
 using System.Collections;
-using System.Linq;
 using System.Runtime.InteropServices;
 using Jvm;
 
