@@ -257,7 +257,7 @@ namespace TELREVO
                     {
                         string data = response.Data as string;
                         PayReturnModel returnModel = null;
-                        DependencyService.Get<IRSAVerifyServices>().RSAVerify(data, "YOUR_RSA_PRIVATE_KEY_XML", "<RSAKeyValue><Modulus>uHHtXvzrDgUcYibjAzkN9XxN/0kLYcUUCAeoGh739lrRoDQO4dNHzUVfCWDTKm15ijGYpFkEmLmPgfTYRh7v8UAG/cof3IRIOUymCKQ9Yb+6H5rPnD7qdtlfBtGoAhDWHkAiplkGfoc8s3lgYGcWOmXJG2ngCXzsb3/x0QtUdO0=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>", new Action<bool, string>((bool arg1, string arg2) =>
+                        DependencyService.Get<IRSAVerifyServices>().RSAVerify(data, DefaultConfig.RSAPrivateKeyXml, "<RSAKeyValue><Modulus>uHHtXvzrDgUcYibjAzkN9XxN/0kLYcUUCAeoGh739lrRoDQO4dNHzUVfCWDTKm15ijGYpFkEmLmPgfTYRh7v8UAG/cof3IRIOUymCKQ9Yb+6H5rPnD7qdtlfBtGoAhDWHkAiplkGfoc8s3lgYGcWOmXJG2ngCXzsb3/x0QtUdO0=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>", new Action<bool, string>((bool arg1, string arg2) =>
                         {
                             returnModel = JsonConvert.DeserializeObject<PayReturnModel>(arg2);
                             JSCallBackModel model = new JSCallBackModel();

@@ -29,6 +29,9 @@ namespace PhoneHost
         /// <summary>Where the app's back end and the WeChat APIs are; null keeps the app's own addresses.</summary>
         public string ServerURL, WeChatAPIURL, WeChatPayURL;
 
+        /// <summary>The private half of the key pair the back end encrypts pay data with; null keeps the app's own.</summary>
+        public string RSAPrivateKeyXml;
+
         /// <summary>Start options of the stand-in servers.</summary>
         public string LatestVersion;
         public bool ForceUpdate;
@@ -116,6 +119,7 @@ namespace PhoneHost
             DefaultConfig.ServerURL = options.ServerURL ?? DefaultConfig.ServerURL;
             DefaultConfig.WeChatAPIURL = options.WeChatAPIURL ?? DefaultConfig.WeChatAPIURL;
             DefaultConfig.WeChatPayURL = options.WeChatPayURL ?? DefaultConfig.WeChatPayURL;
+            DefaultConfig.RSAPrivateKeyXml = options.RSAPrivateKeyXml ?? DefaultConfig.RSAPrivateKeyXml;
 
             DependencyService.RegisterSingleton<ISystemResourcesProvider>(new SystemResources());
             DependencyService.RegisterSingleton<IStorageService>(new StorageService(options.DataFolder));

@@ -1,15 +1,19 @@
 // Stand-in phone (not the app): the start. Starts the stand-in servers on 127.0.0.1 and points the app at
-// them, boots the phone, then reads one command a line from the keyboard or a pipe; like a user, a
-// command is taken only when the main thread is idle. End of input lets the app finish for a second.
+// them, gives the servers and the app the two halves of one new RSA key pair (kept in memory only), boots
+// the phone, then reads one command a line from the keyboard or a pipe; like a user, a command is taken
+// only when the main thread is idle. End of input lets the app finish for a second.
 using System;
 using System.Collections.Concurrent;
+using System.Security.Cryptography;
 using System.Threading;
 using PhoneHost;
 using Servers;
 
 PhoneOptions options = PhoneOptions.Parse(args);
 var phone = new Phone(options, Console.Out);
-var serverOptions = new ServerOptions { LatestVersion = options.LatestVersion ?? options.Version, ForceUpdate = options.ForceUpdate };
+using RSA keys = RSA.Create();
+options.RSAPrivateKeyXml = keys.ToXmlString(true);
+var serverOptions = new ServerOptions { LatestVersion = options.LatestVersion ?? options.Version, ForceUpdate = options.ForceUpdate, PublicKeyXml = keys.ToXmlString(false) };
 StandInServers servers = StandInServers.StartAsync(serverOptions, options.Port, phone.Print).GetAwaiter().GetResult();
 (options.ServerURL, options.WeChatAPIURL, options.WeChatPayURL) = (servers.ServerURL, servers.WeChatAPIURL, servers.WeChatPayURL);
 phone.Print($"[servers] app back end {servers.ServerURL}, WeChat API {servers.WeChatAPIURL}, WeChat pay {servers.WeChatPayURL}");

@@ -35,7 +35,7 @@ namespace Servers
         /// <summary>Default: this server's own download/telrevo.apk.</summary>
         public string AndroidDownUrl;
 
-        /// <summary>Shared with the app: the pay request sign token and the public key of MainPage.</summary>
+        /// <summary>Shared with the app: the pay request sign token and the public key pay data is encrypted with (default: MainPage's).</summary>
         public string SignToken = "YOUR_SIGN_TOKEN";
         public string PublicKeyXml = "<RSAKeyValue><Modulus>uHHtXvzrDgUcYibjAzkN9XxN/0kLYcUUCAeoGh739lrRoDQO4dNHzUVfCWDTKm15ijGYpFkEmLmPgfTYRh7v8UAG/cof3IRIOUymCKQ9Yb+6H5rPnD7qdtlfBtGoAhDWHkAiplkGfoc8s3lgYGcWOmXJG2ngCXzsb3/x0QtUdO0=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
 

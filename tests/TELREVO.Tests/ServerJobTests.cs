@@ -120,17 +120,23 @@ namespace TELREVO.Tests
         }
 
         [Fact]
-        public void BothPayIsSignedButStopsAtThePlaceholderPrivateKey()
+        public void BothPayDecryptsWithTheStartsKeyPairAndReachesThePaySdks()
         {
             using Phone phone = TestPhone.BootIntoMainPage();
-            const string pay = "{\"JSCallType\":5,\"Data\":{\"PayId\":\"100\",\"Type\":1,\"PayLogsType\":2,\"OrderId\":\"bp-1\"}}";
+            ((AliPay)DependencyService.Get<IAliPayServices>()).Paid = true;
 
-            JObject answer = phone.Answer(pay);
-            Assert.Contains(phone.Lines, l => l.StartsWith("[server] InitPayInfo order bp-1, pay type 1: {\"Prepay_id\":\"wx"));
-            Assert.Equal((0, "response=null", "操作失败！"), ((int)answer["Code"], (string)answer["Message"], (string)answer["Data"]));
+            JObject answer = phone.Answer("{\"JSCallType\":5,\"Data\":{\"PayId\":\"600\",\"Type\":2,\"PayLogsType\":1,\"OrderId\":\"bp-2\"}}");
+            Assert.Contains(phone.Lines, l => l.StartsWith("[alipay] pay out_trade_no=\"bp-2\"&"));
+            Assert.Equal((5, 1, "支付成功", "bp-2"), ((int)answer["JSCallType"], (int)answer["Code"], (string)answer["Message"], (string)answer["Data"]));
+
+            const string weChatPay = "{\"JSCallType\":5,\"Data\":{\"PayId\":\"1200\",\"Type\":1,\"PayLogsType\":1,\"OrderId\":\"bp-1\"}}";
+            answer = phone.Answer(weChatPay);
+            Assert.Equal((0, "用户未支付"), ((int)answer["Code"], (string)answer["Message"]));
+            Assert.StartsWith("wx", (string)answer["Data"]);
+            Assert.Contains(phone.Lines, l => l == "[wechat] pay " + (string)answer["Data"]);
 
             TestPhone.Servers.Options.SignToken = "another token";
-            answer = phone.Answer(pay);
+            answer = phone.Answer(weChatPay);
             Assert.Equal((0, "签名错误"), ((int)answer["Code"], (string)answer["Message"]));
         }
 

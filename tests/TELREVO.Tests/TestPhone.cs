@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using Newtonsoft.Json.Linq;
 using PhoneHost;
 using Servers;
@@ -21,16 +22,21 @@ namespace TELREVO.Tests
         /// <summary>One set of stand-in servers for the whole run; each boot gives it fresh options.</summary>
         public static StandInServers Servers => servers.Value;
 
+        /// <summary>As the start does: one key pair, its public half to the servers and its private half to the app.</summary>
+        static readonly RSA keys = RSA.Create();
+
         public static string NewFolder() => Path.Combine(Path.GetTempPath(), "telrevo-tests", Guid.NewGuid().ToString("N"));
 
         public static Phone Boot(string platform = "Android", string version = "1.0.0", string data = null, string photos = null, string screen = "375x667", ServerOptions server = null)
         {
             Servers.Options = server ?? new ServerOptions();
+            Servers.Options.PublicKeyXml = keys.ToXmlString(false);
             var args = new[] { "--platform", platform, "--version", version, "--data", data ?? NewFolder(), "--screen", screen };
             if (photos != null)
                 args = args.Concat(new[] { "--photos", photos }).ToArray();
             PhoneOptions options = PhoneOptions.Parse(args);
             (options.ServerURL, options.WeChatAPIURL, options.WeChatPayURL) = (Servers.ServerURL, Servers.WeChatAPIURL, Servers.WeChatPayURL);
+            options.RSAPrivateKeyXml = keys.ToXmlString(true);
             var phone = current = new Phone(options, TextWriter.Null);
             phone.Start();
             phone.Loop.RunFor(TimeSpan.FromMilliseconds(50));

@@ -43,5 +43,10 @@ namespace TELREVO.Config
         public static string ServerURL { get; set; } = "http://appserver.example/";
         public static string WeChatAPIURL { get; set; } = "https://api.weixin.qq.com/";
         public static string WeChatPayURL { get; set; } = "https://api.mch.weixin.qq.com/";
+
+        /// <summary>
+        /// 解密支付数据的 RSA 私钥（XML 形式），与后台加密所用的公钥成对
+        /// </summary>
+        public static string RSAPrivateKeyXml { get; set; } = "YOUR_RSA_PRIVATE_KEY_XML";
     }
 }
