@@ -14,7 +14,7 @@ namespace Framework.Manager
         public static string FilesFolder { get; set; } = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
         /// <summary>
-        /// 后台下载安装包到应用的文件目录，progress 收到装箱的 int 百分比
+        /// 后台下载安装包到应用的文件目录，progress 收到装箱的 int 百分比，100 在文件写完关闭之后
         /// </summary>
         public static void DownLoadAndroidAPK(string url, string fileName, Action<object> progress)
         {
@@ -40,15 +40,14 @@ namespace Framework.Manager
                                 await output.WriteAsync(buffer, 0, count);
                                 read += count;
                                 int percent = total > 0 ? (int)(read * 100 / total) : 0;
-                                if (percent != last)
+                                if (percent != last && percent < 100)
                                 {
                                     last = percent;
                                     progress?.Invoke(percent);
                                 }
                             }
                         }
-                        if (last != 100)
-                            progress?.Invoke(100);
+                        progress?.Invoke(100);
                     }
                 }
                 catch (Exception ex)
