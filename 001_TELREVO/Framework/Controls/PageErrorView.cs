@@ -19,12 +19,10 @@ namespace Framework.Controls
     /// </summary>
     public class PageErrorView : ContentView
     {
-        private readonly FormsWebView web;
         private readonly Label message = new Label { HorizontalTextAlignment = TextAlignment.Center, TextColor = Color.Gray };
 
         public PageErrorView(FormsWebView web)
         {
-            this.web = web;
             BackgroundColor = Color.White;
             Content = message;
             var tap = new TapGestureRecognizer();
