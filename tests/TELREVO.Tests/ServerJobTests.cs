@@ -108,6 +108,18 @@ namespace TELREVO.Tests
         }
 
         [Fact]
+        public void AsyncPostCallsFailedWhenTheServerCannotBeReached()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var called = new System.Threading.ManualResetEventSlim();
+            TELREVO.Utils.HttpRequest.AsyncPost<string, string>("http://127.0.0.1:" + port + "/", "x", _ => { }, _ => called.Set());
+            Assert.True(called.Wait(TimeSpan.FromSeconds(20)));
+        }
+
+        [Fact]
         public void PaidApplePurchaseReportsTheOrderPaidToTheServer()
         {
             using Phone phone = TestPhone.BootIntoMainPage("iOS");

@@ -25,6 +25,11 @@ namespace TELREVO.Utils
                 client.PostAsync(url, new StringContent(content, Encoding.UTF8, "application/json")).ContinueWith(postTask =>
                 {
                     client.Dispose();
+                    if (postTask.IsFaulted || postTask.IsCanceled)
+                    {
+                        failed?.Invoke(null);
+                        return;
+                    }
                     var responseMessage = postTask.Result;
                     if (responseMessage.IsSuccessStatusCode)
                     {
