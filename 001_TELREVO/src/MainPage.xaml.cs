@@ -695,8 +695,8 @@ namespace TELREVO
                             if (success)
                             {
                                 System.Diagnostics.Debug.WriteLine("音频长度 = " + bytes.Length);
-                                UpLoadRecord(model.Data, bytes);
-                                DependencyService.Get<IFileServices>().DeleFile(TmpRecordPath, null);
+                                if (UpLoadRecord(model.Data, bytes))
+                                    DependencyService.Get<IFileServices>().DeleFile(TmpRecordPath, null);
                             }
                         }));
                     }
@@ -750,6 +750,10 @@ namespace TELREVO
             }
             catch(Exception)
             {
+                JSCallBackModel back = new JSCallBackModel();
+                back.JSCallType = JSAPPCallType.UpLoadRecord;
+                back.Failed();
+                APPCallBack(JsonConvert.SerializeObject(back));
                 return false;
             }
         }

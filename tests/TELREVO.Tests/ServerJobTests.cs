@@ -100,6 +100,10 @@ namespace TELREVO.Tests
             phone.Answer("{\"JSCallType\":9,\"Data\":{\"Type\":2}}");
             byte[] recorded = File.ReadAllBytes(Directory.GetFiles(data, "record_*.wav").Single());
 
+            JObject failed = phone.Answer("{\"JSCallType\":9,\"Data\":{\"Type\":3,\"Url\":\"" + TestPhone.Servers.ServerURL + "upload/nowhere\",\"IsUpLoad\":true}}");
+            Assert.Equal((11, 0), ((int)failed["JSCallType"], (int)failed["Code"]));
+            Assert.Single(Directory.GetFiles(data, "record_*.wav"));
+
             JObject answer = phone.Answer("{\"JSCallType\":9,\"Data\":{\"Type\":3,\"Url\":\"" + TestPhone.Servers.ServerURL + "upload/record\",\"IsUpLoad\":true,\"ParentId\":\"c7\",\"ReplyUser\":\"u7\"}}");
             Assert.Equal((11, 1), ((int)answer["JSCallType"], (int)answer["Code"]));
             Assert.Equal(recorded, new HttpClient().GetByteArrayAsync((string)answer["Data"]).Result);
