@@ -397,8 +397,8 @@ namespace TELREVO
                 if (!info.ContainsKey("errcode"))
                 {
                     back.Data =  GetUserInfo(info);
-                    back.Code = 1;
-                    back.Message = "SUCCESS";
+                    back.Code = back.Data != null ? 1 : 0;
+                    back.Message = back.Data != null ? "SUCCESS" : "Failed";
                 }
                 else
                 {

@@ -176,7 +176,7 @@ namespace TELREVO.Model
                 if (item.Value != null)
                 {
                     result += "<" + item.Key + ">"
-                        + item.Value + "</" + item.Key + ">";
+                        + System.Security.SecurityElement.Escape(item.Value.ToString()) + "</" + item.Key + ">";
                 }
                 else
                 {
