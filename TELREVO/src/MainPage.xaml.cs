@@ -508,15 +508,15 @@ namespace TELREVO
             DependencyService.Get<IProgressHUD>().show("");
             try
             {
-                List<b<string>> images = new List<b<string>>();
+                List<DataEntity<string>> images = new List<DataEntity<string>>();
                 foreach (var base64 in base64List)
                 {
-                    var entity = new b<string>(base64);
+                    var entity = new DataEntity<string>(base64);
                     images.Add(entity);
                 }
                 APIResultImage result = await Task.Run(() => 
                 {
-                    return new HttpRequest().Post<List<b<string>>, APIResultImage>(url, images);
+                    return new HttpRequest().Post<List<DataEntity<string>>, APIResultImage>(url, images);
                 });
                 if (result.IsSuccess)
                 {

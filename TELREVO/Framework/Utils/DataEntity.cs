@@ -3,9 +3,9 @@ namespace Framework.Utils
     /// <summary>
     /// 上传时包一层的数据
     /// </summary>
-    public class b<T>
+    public class DataEntity<T>
     {
-        public b(T data)
+        public DataEntity(T data)
         {
             Data = data;
         }
