@@ -763,27 +763,27 @@ namespace TELREVO
         /// </summary>
         private void ApplePurchasePay(ApplePurchaseModel data)
         {
-            string price = "";
+            string productId = "";
             switch ((ApplePurchaseEnum)data.Price)
             {
                 case ApplePurchaseEnum.Price6:
-                    price = "com.telrevo.app.6";
+                    productId = ApplePurchaseProducts.ProductID6;
                     break;
                 case ApplePurchaseEnum.Price12:
-                    price = "com.telrevo.app.12";
+                    productId = ApplePurchaseProducts.ProductID12;
                     break;
                 case ApplePurchaseEnum.Price50:
-                    price = "com.telrevo.app.50";
+                    productId = ApplePurchaseProducts.ProductID50;
                     break;
                 case ApplePurchaseEnum.Price108:
-                    price = "com.telrevo.app.108";
+                    productId = ApplePurchaseProducts.ProductID108;
                     break;
                 case ApplePurchaseEnum.Price328:
-                    price = "com.telrevo.app.328";
+                    productId = ApplePurchaseProducts.ProductID328;
                     break;
             }
             DependencyService.Get<IProgressHUD>().show("");
-            DependencyService.Get<IApplePurchase>().Pay(price, data.OrderId, new Action<BaseResultModel>((BaseResultModel result) =>
+            DependencyService.Get<IApplePurchase>().Pay(productId, data.OrderId, new Action<BaseResultModel>((BaseResultModel result) =>
             {
                 JSCallBackModel model = new JSCallBackModel();
                 model.JSCallType = JSAPPCallType.ApplePurchase;

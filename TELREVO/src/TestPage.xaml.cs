@@ -112,7 +112,7 @@ namespace TELREVO
             apple_Pay.Clicked += (sender, e) =>
             {
                 // Buys the product with this store identifier; Code 1 is treated as success.
-                DependencyService.Get<IApplePurchase>().Pay("com.telrevo.app.6","test", (obj) => {
+                DependencyService.Get<IApplePurchase>().Pay(ApplePurchaseProducts.ProductID6,"test", (obj) => {
                     Debug.WriteLine(obj);
                     if (obj.Code == 1) {
 
