@@ -110,7 +110,7 @@ namespace TELREVO
 
             web.ContentType = Framework.WebView.WebViewContentType.Internet;
             web.Uri = WebUrl;
-            web.ProgessCallBack(new Action<double>((double process) =>
+            web.ProgessCallBack((double process) =>
             {
                 Debug.WriteLine("加载进度 = " + process);
                 Device.BeginInvokeOnMainThread(() =>
@@ -129,7 +129,7 @@ namespace TELREVO
                         DependencyService.Get<IProgressHUD>().dismiss();
                     }
                 });
-            }));
+            });
             rootGrid.Children.Add(web, 0, 3);
 
 
@@ -157,13 +157,13 @@ namespace TELREVO
             if (Device.RuntimePlatform == Device.Android)
             {
                 //android返回键
-                DependencyService.Get<IAndroidBackPressedServices>().OnBackPressed(new Action<bool>((bool isBack) =>
+                DependencyService.Get<IAndroidBackPressedServices>().OnBackPressed((bool isBack) =>
                 {
                     if (isBack)
                     {
                         web.WebGoBack();
                     }
-                })); 
+                }); 
             }
         }
 
@@ -209,12 +209,12 @@ namespace TELREVO
             order.itBPay = "30m";
             order.paymentType = "1";
 
-            DependencyService.Get<IAliPayServices>().Pay(order, new Action<BaseResultModel>((BaseResultModel obj) =>
+            DependencyService.Get<IAliPayServices>().Pay(order, (BaseResultModel obj) =>
             {
                 Debug.WriteLine("支付宝支付结果 = " + obj.Message);
                 string json = JsonConvert.SerializeObject(obj);//原生支付宝测试
                 APPCallBack(json);
-            }));
+            });
         }
 
         /// <summary>
@@ -257,9 +257,9 @@ namespace TELREVO
                     {
                         string data = response.Data as string;
                         PayReturnModel returnModel = null;
-                        DependencyService.Get<IRSAVerifyServices>().RSAVerify(data, DefaultConfig.RSAPrivateKeyXml, "<RSAKeyValue><Modulus>uHHtXvzrDgUcYibjAzkN9XxN/0kLYcUUCAeoGh739lrRoDQO4dNHzUVfCWDTKm15ijGYpFkEmLmPgfTYRh7v8UAG/cof3IRIOUymCKQ9Yb+6H5rPnD7qdtlfBtGoAhDWHkAiplkGfoc8s3lgYGcWOmXJG2ngCXzsb3/x0QtUdO0=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>", new Action<bool, string>((bool arg1, string arg2) =>
+                        DependencyService.Get<IRSAVerifyServices>().RSAVerify(data, DefaultConfig.RSAPrivateKeyXml, "<RSAKeyValue><Modulus>uHHtXvzrDgUcYibjAzkN9XxN/0kLYcUUCAeoGh739lrRoDQO4dNHzUVfCWDTKm15ijGYpFkEmLmPgfTYRh7v8UAG/cof3IRIOUymCKQ9Yb+6H5rPnD7qdtlfBtGoAhDWHkAiplkGfoc8s3lgYGcWOmXJG2ngCXzsb3/x0QtUdO0=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>", (bool success, string plainText) =>
                         {
-                            returnModel = JsonConvert.DeserializeObject<PayReturnModel>(arg2);
+                            returnModel = JsonConvert.DeserializeObject<PayReturnModel>(plainText);
                             JSCallBackModel model = new JSCallBackModel();
                             model.JSCallType = JSAPPCallType.BothPay;
                             PayBackModel back = new PayBackModel();
@@ -268,7 +268,7 @@ namespace TELREVO
 
                             if (pay.Type == PayEnum.AliPay)
                             {
-                                DependencyService.Get<IAliPayServices>().Pay(returnModel.SendString, new Action<BaseResultModel>((BaseResultModel result) =>
+                                DependencyService.Get<IAliPayServices>().Pay(returnModel.SendString, (BaseResultModel result) =>
                                 {
                                     if (result.Code == 0)
                                     {
@@ -284,11 +284,11 @@ namespace TELREVO
                                     }
                                     string json = JsonConvert.SerializeObject(model);
                                     APPCallBack(json);
-                                }));
+                                });
                             }
                             else if (pay.Type == PayEnum.WeChatPay)
                             {
-                                DependencyService.Get<IWeChatServices>().PayTwo(returnModel.Prepay_id, new Action<BaseResultModel>((BaseResultModel result) =>
+                                DependencyService.Get<IWeChatServices>().PayTwo(returnModel.Prepay_id, (BaseResultModel result) =>
                                 {
                                     if (result.Code == 0)
                                     {
@@ -304,9 +304,9 @@ namespace TELREVO
                                     }
                                     string json = JsonConvert.SerializeObject(model);
                                     APPCallBack(json);
-                                }));
+                                });
                             }
-                        }));
+                        });
                     }
                 }
                 else
@@ -345,14 +345,14 @@ namespace TELREVO
                 link.img = "icon";
                 link.description = model.description;
                 link.webPageUrl = model.webPageUrl;
-                DependencyService.Get<IWeChatServices>().ShareToWeChatLinkContent(model.type, link, new Action<BaseResultModel>((BaseResultModel obj) =>
+                DependencyService.Get<IWeChatServices>().ShareToWeChatLinkContent(model.type, link, (BaseResultModel obj) =>
                 {
                     Debug.WriteLine(obj.Message);
                     callBack.Message = obj.Message;
                     callBack.Code = obj.Code;
                     callBack.Data = obj.Data;
                     APPCallBack(JsonConvert.SerializeObject(callBack));
-                }));
+                });
             }
             catch (Exception ex)
             {
@@ -370,14 +370,14 @@ namespace TELREVO
         private void Login()
         {
             DependencyService.Get<IProgressHUD>().show("");
-            DependencyService.Get<IWeChatServices>().Login(new Action<Model.BaseResultModel>((Model.BaseResultModel model) =>
+            DependencyService.Get<IWeChatServices>().Login((Model.BaseResultModel model) =>
             {
                 if (model.Code == 1)//成功
                 {
                     GetWXUserInfo(model.Data);
                 }
                 DependencyService.Get<IProgressHUD>().dismiss();
-            }));
+            });
         }
 
         private void GetWXUserInfo(string obj)
@@ -649,15 +649,15 @@ namespace TELREVO
             {
                 if (model.Data.Type == RecordType.Start)//开始录音
                 {
-                    DependencyService.Get<IRecordServices>().StartRecord(new Action<BaseResultModel>((BaseResultModel obj) =>
+                    DependencyService.Get<IRecordServices>().StartRecord((BaseResultModel obj) =>
                     {
                         System.Diagnostics.Debug.WriteLine(obj.Message);
                         BeginTimer(false);
-                    }));
+                    });
                 }
                 else if (model.Data.Type == RecordType.Stop)//结束录音
                 {
-                    DependencyService.Get<IRecordServices>().StopRecord(new Action<BaseResultModel>((BaseResultModel obj) =>
+                    DependencyService.Get<IRecordServices>().StopRecord((BaseResultModel obj) =>
                     {
                         if (count < 1)
                         {
@@ -684,13 +684,13 @@ namespace TELREVO
                             APPCallBack(json);
                         }
                         BeginTimer(true);
-                    }));
+                    });
                 }
                 else if (model.Data.Type == RecordType.UpLoad)//上传录音
                 {
                     if (model.Data.IsUpLoad)
                     {
-                        DependencyService.Get<IFileServices>().ToByte(TmpRecordPath, new Action<byte[], bool>((byte[] bytes, bool success) =>
+                        DependencyService.Get<IFileServices>().ToByte(TmpRecordPath, (byte[] bytes, bool success) =>
                         {
                             if (success)
                             {
@@ -698,7 +698,7 @@ namespace TELREVO
                                 if (UpLoadRecord(model.Data, bytes))
                                     DependencyService.Get<IFileServices>().DeleFile(TmpRecordPath, null);
                             }
-                        }));
+                        });
                     }
                     else
                     {
@@ -783,7 +783,7 @@ namespace TELREVO
                     break;
             }
             DependencyService.Get<IProgressHUD>().show("");
-            DependencyService.Get<IApplePurchase>().Pay(productId, data.OrderId, new Action<BaseResultModel>((BaseResultModel result) =>
+            DependencyService.Get<IApplePurchase>().Pay(productId, data.OrderId, (BaseResultModel result) =>
             {
                 JSCallBackModel model = new JSCallBackModel();
                 model.JSCallType = JSAPPCallType.ApplePurchase;
@@ -817,7 +817,7 @@ namespace TELREVO
                         UpDateOrderStatusAsync(result.Data, 1);
                     }
                 }
-            }));
+            });
         }
 
         /// <summary>
@@ -855,7 +855,7 @@ namespace TELREVO
         /// </summary>
         private void RegisterCallback()
         {
-            web.RegisterCallback("APPCall", new Action<string>((string obj) =>
+            web.RegisterCallback("APPCall", (string obj) =>
             {
                 try
                 {
@@ -918,7 +918,7 @@ namespace TELREVO
                 {
                     Debug.WriteLine(ex);
                 }
-            }));
+            });
         }
     }
 }
