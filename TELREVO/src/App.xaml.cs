@@ -47,7 +47,7 @@ namespace TELREVO
             model.Success();
             model.Message = "支付成功";
             System.Diagnostics.Debug.WriteLine("新订单，已支付");
-            var content = Newtonsoft.Json.JsonConvert.SerializeObject(model);
+            var content = JsonConvert.SerializeObject(model);
             System.Diagnostics.Debug.WriteLine(content);
 		}
 

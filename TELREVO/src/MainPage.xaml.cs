@@ -26,10 +26,10 @@ namespace TELREVO
         /// <summary>
         /// 错误视图
         /// </summary>
-        private Framework.Controls.PageErrorView errView;
+        private PageErrorView errView;
         string WebUrl = "http://portal.example/";
         bool isNeedReload = false;
-        public Framework.Controls.FormsWebView web = new Framework.Controls.FormsWebView();
+        public FormsWebView web = new FormsWebView();
         bool IsLoading = false;
 
 		public MainPage()
@@ -49,12 +49,12 @@ namespace TELREVO
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
+            if (!CrossConnectivity.Current.IsConnected)
             {
                 Debug.WriteLine("无网络");
                 errView.IsVisible = true;
                 errView.IsHidden(false);
-                errView.SetType(Framework.Controls.PageErrorType.NetWorkError);
+                errView.SetType(PageErrorType.NetWorkError);
                 web.IsVisible = false;
                 isNeedReload = true;
             }
@@ -73,7 +73,7 @@ namespace TELREVO
                     Debug.WriteLine("未连接");
                     errView.IsVisible = true;
                     errView.IsHidden(false);
-                    errView.SetType(Framework.Controls.PageErrorType.NetWorkError);
+                    errView.SetType(PageErrorType.NetWorkError);
                     web.IsVisible = false;
                 }
                 else
@@ -89,7 +89,7 @@ namespace TELREVO
                     web.IsVisible = true;
                 }
             };
-            errView = new Framework.Controls.PageErrorView(web);
+            errView = new PageErrorView(web);
             errView.IsVisible = false;
             rootGrid.Children.Add(errView, 0, 2);
 
@@ -146,7 +146,7 @@ namespace TELREVO
                 Debug.WriteLine(eventObj.Code + eventObj.ErrorInfo);
                 if (eventObj.Code == -1009 || eventObj.Code == -1005)
                 {
-                    errView.SetType(Framework.Controls.PageErrorType.WebLoadError);
+                    errView.SetType(PageErrorType.WebLoadError);
                     errView.IsVisible = true;
                     errView.IsHidden(false);
                     web.IsVisible = false;
@@ -197,14 +197,14 @@ namespace TELREVO
         private void Pay()
         {
             Order order = new Order();
-            order.partner = Config.AlipayConfig.PartnerID;//合作商户pid
-            order.sellerID = Config.AlipayConfig.SellerAccount;//卖家账户
+            order.partner = AlipayConfig.PartnerID;//合作商户pid
+            order.sellerID = AlipayConfig.SellerAccount;//卖家账户
             order.outTradeNO = GuidTool.GuidTo16String();
             order.subject = "星橙";
             order.body = "充值星橙币";
             order.totalFee ="0.01";//模拟测试
-            order.notifyURL = Config.AlipayConfig.NotifyURL;//后台订单回调通知url
-            order.service = Config.AlipayConfig.Service;
+            order.notifyURL = AlipayConfig.NotifyURL;//后台订单回调通知url
+            order.service = AlipayConfig.Service;
             order.inputCharset = "utf-8";
             order.itBPay = "30m";
             order.paymentType = "1";
@@ -370,7 +370,7 @@ namespace TELREVO
         private void Login()
         {
             DependencyService.Get<IProgressHUD>().show("");
-            DependencyService.Get<IWeChatServices>().Login((Model.BaseResultModel model) =>
+            DependencyService.Get<IWeChatServices>().Login((BaseResultModel model) =>
             {
                 if (model.Code == 1)//成功
                 {
@@ -471,7 +471,7 @@ namespace TELREVO
                 if (mediaFile != null)
                 {
                     model.Success();
-                    model.Data = new TELREVO.Model.ImageBackModel();
+                    model.Data = new ImageBackModel();
 
                     model.Data.Base64 = mediaFile.Base64Image;
                     List<string> imgList = new List<string>();
@@ -612,14 +612,14 @@ namespace TELREVO
                 timer = new Timer(TimeSpan.FromSeconds(1),
                      (() =>
                      {
-                         System.Diagnostics.Debug.WriteLine(count);
+                         Debug.WriteLine(count);
                          count++;
                          if (count == 180)
                          {
-                             Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+                             Device.BeginInvokeOnMainThread(() =>
                              {
-                                 Xamarin.Forms.DependencyService.Get<IProgressHUD>().showToast("录音时间超过180秒", true);
-                                 Model.Record model = new Model.Record();
+                                 DependencyService.Get<IProgressHUD>().showToast("录音时间超过180秒", true);
+                                 Record model = new Record();
                                  model.Type = RecordType.Stop;
                                  RecordDeal(new JSRecord { Data = model });
                              });
@@ -637,7 +637,7 @@ namespace TELREVO
                 {
                     timer.Stop();
                     timer = null;
-                    System.Diagnostics.Debug.WriteLine("end = " + count);
+                    Debug.WriteLine("end = " + count);
                 }
             }
         }
@@ -651,7 +651,7 @@ namespace TELREVO
                 {
                     DependencyService.Get<IRecordServices>().StartRecord((BaseResultModel obj) =>
                     {
-                        System.Diagnostics.Debug.WriteLine(obj.Message);
+                        Debug.WriteLine(obj.Message);
                         BeginTimer(false);
                     });
                 }
@@ -661,14 +661,14 @@ namespace TELREVO
                     {
                         if (count < 1)
                         {
-                            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+                            Device.BeginInvokeOnMainThread(() =>
                             {
-                                Xamarin.Forms.DependencyService.Get<IProgressHUD>().showToast("录音时间太短", true);
+                                DependencyService.Get<IProgressHUD>().showToast("录音时间太短", true);
                             });
                         }
                         else
                         {
-                            System.Diagnostics.Debug.WriteLine(obj.Message);
+                            Debug.WriteLine(obj.Message);
                             JSCallBackModel back = new JSCallBackModel();
                             back.JSCallType = JSAPPCallType.Record;
                             if (obj.Code == 1)
@@ -694,7 +694,7 @@ namespace TELREVO
                         {
                             if (success)
                             {
-                                System.Diagnostics.Debug.WriteLine("音频长度 = " + bytes.Length);
+                                Debug.WriteLine("音频长度 = " + bytes.Length);
                                 if (UpLoadRecord(model.Data, bytes))
                                     DependencyService.Get<IFileServices>().DeleFile(TmpRecordPath, null);
                             }
@@ -708,7 +708,7 @@ namespace TELREVO
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Debug.WriteLine(ex);
+                Debug.WriteLine(ex);
             }
         }
 
@@ -720,7 +720,7 @@ namespace TELREVO
         /// </summary>
         /// <param name="record">录音信息（上传url、自定义参数）</param>
         /// <param name="data">录音文件内容</param>
-        private bool UpLoadRecord(TELREVO.Model.Record record ,byte[] data)
+        private bool UpLoadRecord(Record record ,byte[] data)
         {
             try
             {
@@ -860,19 +860,19 @@ namespace TELREVO
                 try
                 {
                     Debug.WriteLine(obj);
-                    Model.JSModel model = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JSModel>(obj);
+                    JSModel model = JsonConvert.DeserializeObject<JSModel>(obj);
                     //通过枚举进行不同指向！！
                     switch (model.JSCallType)
                     {
                         case JSAPPCallType.Share:
-                            JSShareModel shareModel = Newtonsoft.Json.JsonConvert.DeserializeObject<JSShareModel>(obj);
+                            JSShareModel shareModel = JsonConvert.DeserializeObject<JSShareModel>(obj);
                             Share(shareModel.Data);
                             break;
                         case JSAPPCallType.WeChatLogin:
                             Login();
                             break;
                         case JSAPPCallType.Camera:
-                            JSImageModel cameraImageModel = Newtonsoft.Json.JsonConvert.DeserializeObject<JSImageModel>(obj);
+                            JSImageModel cameraImageModel = JsonConvert.DeserializeObject<JSImageModel>(obj);
                             Camera(cameraImageModel.Data);
                             break;
                         case JSAPPCallType.ClearCache:
@@ -880,7 +880,7 @@ namespace TELREVO
                             break;
                         case JSAPPCallType.BothPay:
                             Debug.WriteLine(obj);
-                            var model1 = Newtonsoft.Json.JsonConvert.DeserializeObject<JSBothPayModel>(obj);
+                            var model1 = JsonConvert.DeserializeObject<JSBothPayModel>(obj);
                             BothPayMethodAsync(model1.Data);
                             break;
                         case JSAPPCallType.APPInfo:
@@ -888,26 +888,26 @@ namespace TELREVO
                         case JSAPPCallType.MaskShow:
                             if (Device.RuntimePlatform == Device.iOS)
                             {
-                                JSDefaultModel<MaskTopModel> maskShowModel = Newtonsoft.Json.JsonConvert.DeserializeObject<JSDefaultModel<MaskTopModel>>(obj);
+                                JSDefaultModel<MaskTopModel> maskShowModel = JsonConvert.DeserializeObject<JSDefaultModel<MaskTopModel>>(obj);
                                 Mask(maskShowModel.Data.Type, false);
                             }
                             break;
                         case JSAPPCallType.MaskHidden:
                             if (Device.RuntimePlatform == Device.iOS)
                             {
-                                JSDefaultModel<MaskTopModel> maskHiddenModel = Newtonsoft.Json.JsonConvert.DeserializeObject<JSDefaultModel<MaskTopModel>>(obj);
+                                JSDefaultModel<MaskTopModel> maskHiddenModel = JsonConvert.DeserializeObject<JSDefaultModel<MaskTopModel>>(obj);
                                 Mask(maskHiddenModel.Data.Type, true);
                             }
                             break;
                         case JSAPPCallType.Record:
-                            var record = Newtonsoft.Json.JsonConvert.DeserializeObject<JSRecord>(obj);
-                            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+                            var record = JsonConvert.DeserializeObject<JSRecord>(obj);
+                            Device.BeginInvokeOnMainThread(() =>
                             {
                                 RecordDeal(record);
                             });
                             break;
                         case JSAPPCallType.ApplePurchase:
-                            var model2 = Newtonsoft.Json.JsonConvert.DeserializeObject<JSDefaultModel<ApplePurchaseModel>>(obj);
+                            var model2 = JsonConvert.DeserializeObject<JSDefaultModel<ApplePurchaseModel>>(obj);
                             ApplePurchasePay(model2.Data);
                             break;
                         default:

@@ -117,7 +117,7 @@ namespace TELREVO
 			{
                 Debug.WriteLine("加载进度 = " + process);
                 // Progress can be reported off the main thread, so the bar is updated on it.
-                Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+                Device.BeginInvokeOnMainThread(() =>
                 {
                     pro.ProgessChange(process);
                 });
@@ -128,7 +128,7 @@ namespace TELREVO
 			// The top bar turns orange only on the profile page or any address containing
 			// ChangeuserInfo, white everywhere else.
 			web.loadUrlAction += (obj) => {
-            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+            Device.BeginInvokeOnMainThread(() =>
             {
 
                 if (obj == "http://test12.example/My/Index" || obj.Contains("ChangeuserInfo"))

@@ -29,7 +29,7 @@ namespace TELREVO
             // each tap so repeated taps never reuse a trade number.
             btn2.Clicked += (sender, e) => { 
 
-                Model.Order m = new Model.Order();
+                Order m = new Order();
                 m.partner = TELREVO.Config.AlipayConfig.PartnerID;
                 m.sellerID = TELREVO.Config.AlipayConfig.SellerAccount;
                 m.outTradeNO = Framework.Utils.GuidTool.GuidTo16String();
