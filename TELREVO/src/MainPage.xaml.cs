@@ -880,8 +880,8 @@ namespace TELREVO
                             break;
                         case JSAPPCallType.BothPay:
                             Debug.WriteLine(obj);
-                            var model1 = JsonConvert.DeserializeObject<JSBothPayModel>(obj);
-                            BothPayMethodAsync(model1.Data);
+                            var bothPayModel = JsonConvert.DeserializeObject<JSBothPayModel>(obj);
+                            BothPayMethodAsync(bothPayModel.Data);
                             break;
                         case JSAPPCallType.APPInfo:
                             break;
@@ -907,8 +907,8 @@ namespace TELREVO
                             });
                             break;
                         case JSAPPCallType.ApplePurchase:
-                            var model2 = JsonConvert.DeserializeObject<JSDefaultModel<ApplePurchaseModel>>(obj);
-                            ApplePurchasePay(model2.Data);
+                            var applePurchaseModel = JsonConvert.DeserializeObject<JSDefaultModel<ApplePurchaseModel>>(obj);
+                            ApplePurchasePay(applePurchaseModel.Data);
                             break;
                         default:
                             break;
