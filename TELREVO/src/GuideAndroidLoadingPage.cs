@@ -16,9 +16,9 @@ namespace TELREVO
 		public GuideAndroidLoadingPage()
 		{
 			NavigationPage.SetHasNavigationBar(this, false);
-			IDisplayService x = DependencyService.Get<IDisplayService>();
-			double w = x.WidthRequestInInches(x.ScreenWidthInches());
-			double h = x.HeightRequestInInches(x.ScreenHeightInches());
+			IDisplayService display = DependencyService.Get<IDisplayService>();
+			double w = display.WidthRequestInInches(display.ScreenWidthInches());
+			double h = display.HeightRequestInInches(display.ScreenHeightInches());
 
 			this.WidthRequest = w;
 			this.HeightRequest = h;
@@ -50,9 +50,9 @@ namespace TELREVO
 		/// </summary>
 		public GuidePage(int count,string imgstring) {
             NavigationPage.SetHasNavigationBar(this, false);
-			IDisplayService x = DependencyService.Get<IDisplayService>();
-			double w = x.WidthRequestInInches(x.ScreenWidthInches());
-			double h = x.HeightRequestInInches(x.ScreenHeightInches());
+			IDisplayService display = DependencyService.Get<IDisplayService>();
+			double w = display.WidthRequestInInches(display.ScreenWidthInches());
+			double h = display.HeightRequestInInches(display.ScreenHeightInches());
 
 			this.WidthRequest = w;
 			this.HeightRequest = h;

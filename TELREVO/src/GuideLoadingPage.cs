@@ -15,9 +15,9 @@ namespace TELREVO
 	{
 		public GuideLoadingPage()
 		{
-			IDisplayService x = DependencyService.Get<IDisplayService>();
-			double w = x.WidthRequestInInches(x.ScreenWidthInches());
-			double h = x.HeightRequestInInches(x.ScreenHeightInches());
+			IDisplayService display = DependencyService.Get<IDisplayService>();
+			double w = display.WidthRequestInInches(display.ScreenWidthInches());
+			double h = display.HeightRequestInInches(display.ScreenHeightInches());
 
 			this.WidthRequest = w;
 			this.HeightRequest = h;

@@ -19,21 +19,21 @@ namespace TELREVO.View
 		{
 			this.imgs = imgs;
 
-			IDisplayService x = DependencyService.Get<IDisplayService>();
-			double wid = x.WidthRequestInInches(x.ScreenWidthInches());
-			double heg = x.HeightRequestInInches(x.ScreenHeightInches());
+			IDisplayService display = DependencyService.Get<IDisplayService>();
+			double width = display.WidthRequestInInches(display.ScreenWidthInches());
+			double height = display.HeightRequestInInches(display.ScreenHeightInches());
 
-			this.WidthRequest = wid;
+			this.WidthRequest = width;
 
 			switch (Device.RuntimePlatform)
 			{
 				case "iOS":
-					this.HeightRequest = heg;
+					this.HeightRequest = height;
 					break;
 				case "Android":
 					// Android loses 20 in height; any other platform leaves HeightRequest unset,
 					// which the images then copy.
-					this.HeightRequest = heg-20;
+					this.HeightRequest = height-20;
 					break;
 			}
 
@@ -43,7 +43,7 @@ namespace TELREVO.View
 			this.Content = relative;
 
 			// Content is as wide as all images together; four images on 375 give 1500.
-			relative.WidthRequest = wid * imgs.Count;
+			relative.WidthRequest = width * imgs.Count;
 			relative.HeightRequest = this.HeightRequest;
 
 			InitViews();

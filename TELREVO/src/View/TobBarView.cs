@@ -9,8 +9,8 @@ namespace TELREVO.View
     {
         public TobBarView()
         {
-            IDisplayService x = DependencyService.Get<IDisplayService>();
-            WidthRequest = x.WidthRequestInInches(x.ScreenWidthInches());
+            IDisplayService display = DependencyService.Get<IDisplayService>();
+            WidthRequest = display.WidthRequestInInches(display.ScreenWidthInches());
             // 375 by 812 gets a taller bar of 45 to clear the notch area; every other size uses
             // 20.
             if (Config.DefaultConfig.ScreenWidth == 375 && Config.DefaultConfig.ScreenHeight == 812)
