@@ -114,12 +114,10 @@ namespace TELREVO
                 {
                     // The type parameter tells the server which platform's release to return: 20
                     // for iOS, 30 for everything else.
-                    int type = 20;
-                    param.Add("type", type.ToString());
+                    param.Add("type", "20");
                 }
                 else {
-                    int type = 30;
-                    param.Add("type", type.ToString());
+                    param.Add("type", "30");
                 }
                 //获取版本信息
                 var result = await System.Threading.Tasks.Task.Run<APIResult>(()=>request.Post<APIResult>(APIPath.CheckVersion, param));
@@ -197,7 +195,7 @@ namespace TELREVO
                 switch (Device.RuntimePlatform)
                 {
                     case "iOS":
-                        var result = DependencyService.Get<IDeviceInfoServices>().OpenUrl(model.IosDownUrl);
+                        DependencyService.Get<IDeviceInfoServices>().OpenUrl(model.IosDownUrl);
                         break;
                     case "Android":
 

@@ -435,8 +435,7 @@ namespace TELREVO
             try
             {
                 //获取用户信息
-                WXUserInfoModel Model = WX_Http.Get<WXUserInfoModel>(WX_OpenURL);
-                return Model;
+                return WX_Http.Get<WXUserInfoModel>(WX_OpenURL);
             }
             catch (Exception ex)
             {

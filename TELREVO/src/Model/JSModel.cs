@@ -230,7 +230,7 @@ namespace TELREVO.Model
 
         public string TimeStamp { get; set; } = GuidTool.TimeStamp(DateTime.Now);
 
-        public string Version { get; set; } = DefaultConfig.CurrentVersion.ToString();
+        public string Version { get; set; } = DefaultConfig.CurrentVersion;
     }
     /// <summary>
     ///微信登录回调
