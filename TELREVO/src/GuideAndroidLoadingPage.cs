@@ -67,11 +67,11 @@ namespace TELREVO
 			relative.Children.Add(view, Constraint.Constant(pageX), Constraint.Constant(pageY));
 		}
 
-		public void SetCurrentPage(int count) {
-			view.SetCurrentPage(count);
+		public void SetCurrentPage(int page) {
+			view.SetCurrentPage(page);
 			// Only the last page gets the enter button; calling this twice on that page would add
 			// a second one.
-			if (max - 1 == count) {
+			if (max - 1 == page) {
 				// Button is two thirds of the width with a 0.17 height ratio; on 375 wide that is
 				// 250 by 42.5.
 				double btnw = this.WidthRequest * 2 / 3;

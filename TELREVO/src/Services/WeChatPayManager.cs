@@ -71,9 +71,9 @@ namespace TELREVO.Services
                 {
                     throw ex;
                 }
-                catch (Exception id)
+                catch (Exception ex)
                 {
-                    throw id;
+                    throw ex;
                 }
             }
         }
